@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Passes menu toggles to the music and sound objects set in the inspector.
+/// </summary>
+public class SoundManager : MonoBehaviour {
+	
+	public GameObject _music;
+	public GameObject _sound;
+	
+	
+	public void StopMusic()
+	{
+		_music.GetComponent<GameMusic>().StopMusic();
+	}
+	
+	public void StartMusic()
+	{
+		_music.GetComponent<GameMusic>().StartMusic();
+	}	
+	
+	public void PlaySound()
+	{
+		_sound.GetComponent<GamePlaySound>().PlaySound();
+	}
+	
+	public void StopSound()
+	{
+		_sound.GetComponent<GamePlaySound>().StopSound();
+	}	
+	
+}

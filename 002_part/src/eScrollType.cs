@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum eScrollType { ScorllNone = 0, ScorllVertical, ScorllHorizontal, ScorllAll }
