@@ -50,7 +50,7 @@ public class DataHandler : MonoBehaviour
     /// </summary>
     public static void XcodeReceiver(eEXTERNAL_REQ_TYPE type, string index, string result)
     {
-        if (type == eEXTERNAL_REQ_TYPE.eEXTERNAL_IN_AP)
+        if (type == eEXTERNAL_REQ_TYPE.InAppConsumable)
         {
             GameObject.Find("ShopCakeScreen(Clone)").GetComponent<ShopCakeItemManager>().OnPurchaseSuccess(int.Parse(index));
         }

@@ -31,6 +31,7 @@ public class StageSelectionBG : GUIItemsManager
             
             if ( item.name == "PlayButton" )
             {
+                DataHandler.SetStageNo( GameObject.Find( "StageSelection(Clone)" ).GetComponent< StageGUIItemManager >().GetPageNo() + 1 );
                 // Stage numbers are clamped to 1 to 4 before being compared with the unlock level.
                 int _val = Mathf.Clamp( DataHandler.GetStageNo(), 1, 4 );
                 // Found by its clone name, so the stage picker instance must exist under exactly

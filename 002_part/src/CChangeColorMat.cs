@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Fades a material's color (e.g. a GUIText's) from its colour when the action starts to the given
+/// one.
+/// </summary>
+public class CChangeColorMat : CAction
+{
+	private Material mTarget;
+	private Color mStartColor;
+	private Color mEndColor;
+	
+	public void actionWith( Material target, Color color, float duration )
+	{
+		mTarget = target;
+		mEndColor = color;
+		mfDuration = duration;
+	}
+	
+	public override void startAction()
+	{
+		base.startAction();
+		if( mTarget != null )
+		{
+			mStartColor = mTarget.color;
+		}
+	}
+	
+	public override void update( float t )
+	{
+		if( mTarget == null )
+		{
+			return;
+		}
+		
+		mTarget.color = ( t == 1.0f ) ? mEndColor : Color.Lerp( mStartColor, mEndColor, t );
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Image item; callers reach its GUITexture through guiTexture.
+/// </summary>
+public class GUIItemImage : GUIItem
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Text item; callers reach its GUIText through guiText.
+/// </summary>
+public class GUIItemText : GUIItem
+{
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Boo.Lang library (not the real one): 001_part/src/FPS.cs imports the namespace and uses
+// nothing from it, so this file only makes the namespace exist.
+namespace Boo.Lang
+{
+	internal static class Builtins
+	{
+	}
+}
