@@ -215,8 +215,6 @@ namespace UnityEngine
 			startedAt = Time.time;
 		}
 
-		public void Stop() { playing = false; }
-
 		public bool isPlaying { get { return playing && (loop || clip == null || Time.time - startedAt < clip.length); } }
 	}
 

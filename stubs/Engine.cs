@@ -195,8 +195,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner) { coroutines.RemoveAll(r => r.owner == owner); }
-
 		/// <summary>Runs the routine to its next yield; false once it has ended.</summary>
 		static bool Advance(Coroutine co)
 		{

@@ -192,13 +192,11 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
-
 		public static void print(object message) { Debug.Log(message); }
 	}
 
 	/// <summary>Position, z rotation and scale, through the parent chain.</summary>
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentValue;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -274,8 +272,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 
 		public Transform Find(string childName)
 		{
@@ -283,7 +279,5 @@ namespace UnityEngine
 				if (child.name == childName) return child;
 			return null;
 		}
-
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 }

@@ -47,11 +47,6 @@ namespace UnityEngine
 		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
-	public struct Quaternion
-	{
-		public static Quaternion identity { get { return new Quaternion(); } }
-	}
-
 	public struct Color
 	{
 		public float r, g, b, a;
@@ -61,7 +56,7 @@ namespace UnityEngine
 		public static Color blue { get { return new Color(0, 0, 1, 1); } }
 		public static Color Lerp(Color a, Color b, float t)
 		{
-			t = Mathf.Clamp01(t);
+			t = Mathf.Clamp(t, 0f, 1f);
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 		}
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
@@ -84,17 +79,13 @@ namespace UnityEngine
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
-		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
-		public static float Clamp01(float value) { return value < 0f ? 0f : value > 1f ? 1f : value; }
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 
 		public static float MoveTowards(float current, float target, float maxDelta)
 		{
@@ -280,6 +271,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
+		internal static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 	}
 }
