@@ -13,6 +13,7 @@ public class ControlGUIItemManager : GUIItemsManager {
 	void Start () {
 		
 		Init();
+		_previousButtonl.setDisabled(true);
 		indexI=1;
 	}
 
