@@ -73,7 +73,7 @@ public class LevelCompletePopupManager : GUIItemsManager {
 		Debug.Log ("Stars On Level");
 		_cakeNoObject.guiText.text = string.Empty + _cakeNo;
 		// Shown as "stage - position". For example, 27 displays as "2 - 7".
-		_levelNoObject.guiText.text = string.Empty + (1+ _levelNo/20)+" - "+_levelNo%20;
+		_levelNoObject.guiText.text = string.Empty + (1+ (_levelNo-1)/20)+" - "+((_levelNo-1)%20+1);
 		// Stars fill cumulatively: 2 lights stars 1 and 2. Any value outside 1–3 lights none.
 		switch (_starNo) {
 		case 1:_star1Object.guiTexture.texture = _star;break;

@@ -275,6 +275,12 @@ public class playerAnimation : AnimationInMono
     {
 		DataHandler.SetPlayerType(0);
         DataHandler.ResetAllImunity();
+        // A move or think animation still running is ended first: its finish callback destroys its
+        // holder, so the death frames need a fresh one.
+        if (m_animator != null)
+        {
+            m_animator.FinishAnimation();
+        }
         if (temp == null)
         {
             temp = Instantiate(_actionHolder) as GameObject;
