@@ -5,12 +5,6 @@ using UnityEngine;
 /// </summary>
 public class CEaseElastic : CEaseNone
 {
-	public void actionWithAction( CAction action, EaseType easeType )
-	{
-		actionWithAction( action );
-		meEaseType = easeType;
-	}
-	
 	protected override float ease( float t )
 	{
 		switch( meEaseType )

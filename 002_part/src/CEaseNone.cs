@@ -15,6 +15,15 @@ public class CEaseNone : CAction
 		mfDuration = ( action != null ) ? action.getDuration() : 0.0f;
 	}
 	
+	/// <summary>
+	/// Wraps the action with the given ease type, which the curves of the easing subclasses read.
+	/// </summary>
+	public void actionWithAction( CAction action, EaseType easeType )
+	{
+		actionWithAction( action );
+		meEaseType = easeType;
+	}
+	
 	public override void startAction()
 	{
 		base.startAction();
