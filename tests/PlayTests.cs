@@ -173,7 +173,10 @@ public class PlayTests : GameTest
 		Transform thorn = GameObject.FindGameObjectWithTag("Throt").transform;
 		Keys("RightArrow");
 		Assert.Equal(90f, thorn.eulerAngles.z, 1);
+		// On the orange tile and for 2 s after, steps don't turn the thorn.
 		Keys("RightArrow");
+		Do("wait 1.1");
+		Keys("UpArrow", "DownArrow");
 		Assert.Equal(90f, thorn.eulerAngles.z, 1);
 		Do("wait 2");
 		Keys("UpArrow");
@@ -361,7 +364,7 @@ public class PlayTests : GameTest
 	{
 		GameObject a = new GameObject("a"), b = new GameObject("b"), holder = new GameObject();
 		var moveA = holder.AddComponent<CMoveTo>();
-		moveA.actionWith(a, new Vector3(1, 0, 0), 0.5f);
+		moveA.actionWith(a, new Vector3(1, 0, 0), 0.26f);
 		var moveB = holder.AddComponent<CMoveTo>();
 		moveB.actionWith(b, new Vector3(0, 2, 0), 0.5f);
 		var delay = holder.AddComponent<CDelayTime>();
@@ -375,9 +378,11 @@ public class PlayTests : GameTest
 		sequence.actionWithActions(new CAction[] { moveA, spawn, call });
 		sequence.runAction();
 		Do("wait 0.25");
-		Assert.Equal(new[] { 0.5f, 0f }, new[] { a.transform.position.x, b.transform.position.y });
+		Assert.InRange(a.transform.position.x, 0.9f, 0.99f);
+		Assert.Equal(0f, b.transform.position.y);
+		// moveA ends 1/150 s into the 16th frame; the spawn gets that time: at 0.75 s moveB is 0.49 s in.
 		Do("wait 0.5");
-		Assert.Equal(new[] { 1f, 1f }, new[] { a.transform.position.x, (float)Math.Round(b.transform.position.y, 3) });
+		Assert.Equal(new[] { 1f, 1.96f }, new[] { a.transform.position.x, (float)Math.Round(b.transform.position.y, 3) });
 		Assert.True(delay.isDone() && !spawn.isDone() && calls == 0);
 		Do("wait 0.3");
 		Assert.Equal(2f, b.transform.position.y);
@@ -389,30 +394,26 @@ public class PlayTests : GameTest
 	[Fact]
 	public void EasedMovesBendTowardsTheirEaseAndEndExactlyOnTheTarget()
 	{
-		Vector3 end = new Vector3(1.3f, -0.7f, 0.2f);
+		Vector3 end = new Vector3(0.2f, -0.7f, 0.1f);
 		GameObject Run(Func<CMoveTo, CAction> ease)
 		{
 			GameObject target = new GameObject(), holder = new GameObject();
+			target.transform.position = new Vector3(0.7f, 1.1f, 0);
 			var move = holder.AddComponent<CMoveTo>();
 			move.actionWith(target, end, 0.5f);
 			ease(move).runAction();
 			return target;
 		}
-		T Ease<T>(CMoveTo m, EaseType type) where T : CEaseNone
-		{
-			var e = m.gameObject.AddComponent<T>();
-			typeof(T).GetMethod("actionWithAction", new[] { typeof(CAction), typeof(EaseType) }).Invoke(e, new object[] { m, type });
-			return e;
-		}
-		GameObject linear = Run(m => { var e = m.gameObject.AddComponent<CEaseNone>(); e.actionWithAction(m); return e; });
+		CAction Ease<T>(CMoveTo m, EaseType type) where T : CEaseNone { var e = m.gameObject.AddComponent<T>(); e.actionWithAction(m, type); return e; }
+		GameObject linear = Run(m => Ease<CEaseNone>(m, EaseType.EaseIn));
 		GameObject[] eased = { Run(m => Ease<CEaseCubic>(m, EaseType.EaseIn)), Run(m => Ease<CEaseCubic>(m, EaseType.EaseOut)),
 			Run(m => Ease<CEaseExponential>(m, EaseType.EaseInOut)), Run(m => Ease<CEaseElastic>(m, EaseType.EaseOut)) };
 		Do("wait 0.25");
-		Assert.Equal(0.65f, linear.transform.position.x, 3);
-		Assert.InRange(eased[0].transform.position.x, 0.1f, 0.2f);
-		Assert.InRange(eased[1].transform.position.x, 1.1f, 1.2f);
+		Assert.Equal(0.45f, linear.transform.position.x, 3);
+		Assert.InRange(eased[0].transform.position.x, 0.6f, 0.67f);
+		Assert.InRange(eased[1].transform.position.x, 0.23f, 0.3f);
 		Do("wait 0.3");
-		Assert.All(eased.Append(linear), g => Assert.True(g.transform.position == end, g.transform.position.ToString()));
+		Assert.All(eased.Append(linear), g => Assert.Equal(new[] { end.x, end.y, end.z }, new[] { g.transform.position.x, g.transform.position.y, g.transform.position.z }));
 	}
 
 	// ---------------------------------------------------------------- rules
