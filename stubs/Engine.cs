@@ -37,6 +37,9 @@ namespace UnityEngine
 
 		public static List<GameObject> LiveObjects() { return new List<GameObject>(live); }
 
+		/// <summary>The live objects themselves, for look-ups that change nothing while they read.</summary>
+		internal static List<GameObject> Live { get { return live; } }
+
 		internal static void Register(GameObject go)
 		{
 			go.live = true;

@@ -136,14 +136,14 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject go in Engine.LiveObjects())
+			foreach (GameObject go in Engine.Live)
 				if (go.name == name && go.activeInHierarchy) return go;
 			return null;
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			foreach (GameObject go in Engine.LiveObjects())
+			foreach (GameObject go in Engine.Live)
 				if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
@@ -151,7 +151,7 @@ namespace UnityEngine
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> found = new List<GameObject>();
-			foreach (GameObject go in Engine.LiveObjects())
+			foreach (GameObject go in Engine.Live)
 				if (go.tag == tag && go.activeInHierarchy) found.Add(go);
 			return found.ToArray();
 		}
