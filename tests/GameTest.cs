@@ -60,6 +60,6 @@ public abstract class GameTest
 		for (int i = 1; i < stage; i++) Do("drag 900 384 200 384", "wait 0.3");
 		Click("PlayButton", number.ToString());
 		Assert.True(Shows("PlayAreaGui"), "level " + level + " did not start");
-		if (Image("Close") != null) Click("Close");
+		for (int page = 0; page < 2 && Image("Close") != null; page++) Click("Close");
 	}
 }

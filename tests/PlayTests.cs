@@ -27,7 +27,7 @@ public class PlayTests : GameTest
 	void Switch(int number)
 	{
 		Click("PauseButton", "Quite", number.ToString());
-		if (Image("Close") != null) Click("Close");
+		for (int page = 0; page < 2 && Image("Close") != null; page++) Click("Close");
 	}
 
 	// ---------------------------------------------------------------- jobs
@@ -36,7 +36,11 @@ public class PlayTests : GameTest
 	public void StartingALevelShowsHudMusicHelpPopupWideGroundAndBonus()
 	{
 		DataHandler.SetClareLevelStage1(20);
-		Click("Play", "PlayButton", "2");
+		Click("Play", "PlayButton", "1");
+		Assert.Equal("HelpPopup/info1", Image("_text"));
+		Click("Close");
+		Assert.Equal("HelpPopup/info2", Image("_text"));
+		Click("Close", "PauseButton", "Quite", "2");
 		Assert.Equal(new[] { "1 - 2", "16", "000", "0 : 0" }, Texts("T_LevelNo", "T_StepRemaining", "T_CakeScore", "T_Time"));
 		Assert.Equal(new[] { "music/stage1 playing on" }, Lines("music"));
 		Assert.Equal("HelpPopup/info3", Image("_text"));
@@ -53,6 +57,11 @@ public class PlayTests : GameTest
 		Switch(12);
 		Assert.Null(Image("BonusLevel"));
 		Assert.Equal(2, Engine.LiveObjects().Count(g => g.name.StartsWith("BackGround")));
+		// The second pages, also on a second visit of level 1.
+		string[] Pages(string level) { Click("PauseButton", "Quite", level); string first = Image("_text"); Click("Close"); return new[] { first, Image("_text") }; }
+		Assert.Equal(new[] { "HelpPopup/info5", "HelpPopup/info6", "HelpPopup/info1", "HelpPopup/info2" }, Pages("11").Concat(Pages("1")));
+		Click("Close");
+		Assert.False(Shows("HelpPopup"));
 	}
 
 	[Fact]
@@ -74,8 +83,12 @@ public class PlayTests : GameTest
 		Switch(11);
 		Keys("RightArrow", "RightArrow", "RightArrow");
 		Assert.Equal(0f, Camera.main.transform.position.x);
-		Keys("RightArrow");
-		Assert.True(Camera.main.transform.position.x > 0.5f);
+		Keys("RightArrow", "RightArrow");
+		Do("wait 0.5");
+		Assert.Equal(2f, Camera.main.transform.position.x);
+		Keys("LeftArrow");
+		Do("wait 0.5");
+		Assert.Equal(1f, Camera.main.transform.position.x);
 	}
 
 	[Fact]
@@ -263,7 +276,7 @@ public class PlayTests : GameTest
 		Click("NextButton");
 		Assert.Equal("TipsAndTricks/page2", Image("_playIstructionText"));
 		Click("PreviousButton", "CloseButton", "Restart");
-		Assert.Equal(new[] { "0 0", "16" }, new[] { Cat(), Text("T_StepRemaining") });
+		Assert.Equal(new[] { "0 0", "16", "000" }, new[] { Cat(), Text("T_StepRemaining"), Text("T_CakeScore") });
 		Keys("UpArrow");
 		Do("key Escape", "wait 0.6", "key R", "wait 0.6");
 		Assert.Equal(new[] { "0 0", "16" }, new[] { Cat(), Text("T_StepRemaining") });
@@ -271,8 +284,7 @@ public class PlayTests : GameTest
 		Click("Quite");
 		Assert.True(Shows("LevelSelectionPage"));
 		Assert.Empty(Board());
-		// A new HUD resets the shown cake score; only the steps left are kept on resuming from pause.
-		Assert.Equal(new[] { "15", "000" }, resumed);
+		Assert.Equal(new[] { "15", "1000" }, resumed);
 	}
 
 	[Fact]
@@ -293,8 +305,7 @@ public class PlayTests : GameTest
 		Click("BackButton");
 		Keys("RightArrow");
 		Assert.Equal("1 1", Cat());
-		// Back from the shop loads a new HUD, which starts the steps and cake score afresh.
-		Assert.Equal(new[] { "15", "1000" }, Texts("T_StepRemaining", "T_CakeScore"));
+		Assert.Equal(new[] { "14", "2000" }, Texts("T_StepRemaining", "T_CakeScore"));
 	}
 
 	[Fact]
@@ -512,6 +523,8 @@ public class PlayTests : GameTest
 		Do("wait 1.5");
 		Assert.True(Shows("LevelClearPopup"));
 		Assert.Equal("LevelClearPopup/star", Image("_star3Object"));
+		Keys("LeftArrow", "DownArrow");
+		Assert.Equal("1 1", Cat());
 		Click("Restart");
 		Click("PauseButton", "Quite", "Back");
 		Do("drag 900 384 200 384", "wait 0.3", "drag 900 384 200 384", "wait 0.3");
@@ -520,5 +533,8 @@ public class PlayTests : GameTest
 		Do("wait 2.5");
 		Assert.True(Shows("LevelClearPopup"));
 		Assert.False(Shows("LevelFailed"));
+		string at = Cat();
+		Keys("UpArrow", "RightArrow", "RightArrow");
+		Assert.Equal(at, Cat());
 	}
 }

@@ -30,6 +30,7 @@ public class CameraMovement : MonoBehaviour
             {
                 m_bIsSliding = false;
                 m_fSlideDistancex = 0.0f;
+                return;
             }
             transform.position = new Vector3(Mathf.MoveTowards( transform.position.x , m_fSlideDistancex , m_fCameraSlidingSpeed * Time.deltaTime ), 
                                              transform.position.y, 

@@ -75,16 +75,16 @@ public class GamePlayManager:MonoBehaviour {
  * Setting up screen text for gamePlau
  */
 	public void InitialiseScreenText() {
-		// When resuming from pause, the remaining step count is kept. Otherwise it is reloaded
-		// from the level's maximum.
+		// When resuming from pause, the remaining step count and the cake score are kept. Otherwise
+		// the steps are reloaded from the level's maximum and the score starts at 0.
 		if (!_isGamePouse) {
 			_stepRemaing = GameObject.Find ("LevelManager").GetComponent<LeveldataReader> ().GetMaxSteps (DataHandler.GetCurrentleve ());
+			_cakeScore = 0;
 		}
 		_isGamePouse = false;
-		_cakeScore = 0;
-		_T_cakeScore.guiText.text = "000";
+		_T_cakeScore.guiText.text = _cakeScore == 0 ? "000" : string.Empty + _cakeScore;
 		if (GameObject.Find ("T_CakeScore")) {
-			GameObject.Find ("T_CakeScore").guiText.text = "000";
+			GameObject.Find ("T_CakeScore").guiText.text = _T_cakeScore.guiText.text;
 		}
 		_T_Steps.guiText.text = string.Empty+_stepRemaing;
 		if (GameObject.Find ("T_StepRemaining")) {

@@ -8,8 +8,8 @@ public class HelpPopupGUIItemManager : GUIItemsManager
 {
     public Texture[] _infoText;
     public GameObject _text;
-    private bool extraPopup = false;
-    private int index;
+    [SerializeField] private bool extraPopup = false;
+    [SerializeField] private int index;
 
     // Use this for initialization
     void Start()
@@ -37,14 +37,13 @@ public class HelpPopupGUIItemManager : GUIItemsManager
 
     public void GeneratePopupForLevel(int levelNo)
     {
+        extraPopup = false;
         switch (levelNo)
         {
             case 1:   //tutorial 1 1
                 _text.guiTexture.texture = _infoText[0];
                 extraPopup = true;
-                // index starts at 0, so for level 1 this gives page 1. A second call would add
-                // again.
-                index = index + levelNo;
+                index = levelNo;
                 break;
             case 2:
                // Levels not listed here leave the current texture in place.

@@ -71,6 +71,7 @@ public class HudScreenGUIItemManager : GUIItemsManager
 				_shopScreen.GetComponent<ShopScreenManager>()._indexNo=0;
 				_screenManager.LoadScreen("ShopScene");//implement shop
 				GameObject.Find("LevelManager").GetComponent<LevelManger>().PouseGamePlay();
+				temp.GetComponent<GamePlayManager>()._isGamePouse=true;
 			}
 			// The bar shows five slots, so the window can move right only while at least one item
 			// lies past the fifth visible slot.

@@ -55,6 +55,8 @@ public class LevelManger : MonoBehaviour {
 		// Levels 10, 30, 50, 70 and so on (level mod 20 equal to 10) can't be lost; any failure
 		// counts as a clear.
 		if( DataHandler.GetCurrentleve()%20 == 10 ) {
+			Destroy( GameObject.FindGameObjectWithTag("Mumma").GetComponent<MummaMovementControler>() );
+			Destroy( GameObject.FindGameObjectWithTag("Mumma").GetComponent<MummaMove>() );
 			LevelCompleted();
 			return;
 		}
@@ -68,6 +70,8 @@ public class LevelManger : MonoBehaviour {
 	public void LevelfailedByStep()
 	{
 		if( DataHandler.GetCurrentleve()%20 == 10 ) {
+			Destroy( GameObject.FindGameObjectWithTag("Mumma").GetComponent<MummaMovementControler>() );
+			Destroy( GameObject.FindGameObjectWithTag("Mumma").GetComponent<MummaMove>() );
 			LevelCompleted();
 			return;
 		}
