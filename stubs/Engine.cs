@@ -198,6 +198,11 @@ namespace UnityEngine
 			return co;
 		}
 
+		internal static void StopAllCoroutines(MonoBehaviour owner)
+		{
+			coroutines.RemoveAll(co => co.owner == owner);
+		}
+
 		/// <summary>Runs the routine to its next yield; false once it has ended.</summary>
 		static bool Advance(Coroutine co)
 		{

@@ -191,6 +191,7 @@ namespace UnityEngine
 		internal bool started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { Engine.StopAllCoroutines(this); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}

@@ -78,6 +78,7 @@ namespace UnityEngine
 		public const float PI = (float)Math.PI;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
+		public static float Round(float f) { return (float)Math.Round(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }

@@ -167,6 +167,16 @@ public class MenuTests : GameTest
 		Click("Play");
 		Showing("StageSelectionBG", "StageSelection");
 		Assert.Equal("StageSelection/Stage1", Image("Stage1"));
+		// After a long hold is released, the backdrop no longer follows the pointer.
+		Transform backdrop = GameObject.Find("StageBackdrop").transform;
+		Input.SetMouse(new Vector3(500, 700, 0), true, false);
+		Do("wait 0.5");
+		Input.SetMouse(new Vector3(500, 700, 0), false, true);
+		Do("wait 0.1");
+		float x = backdrop.position.x;
+		Input.SetMouse(new Vector3(100, 700, 0), false, false);
+		Do("wait 0.1");
+		Assert.Equal(x, backdrop.position.x);
 		Do(NextPage, "wait 0.3");
 		Assert.Equal(("StageSelection/Stage2", null), (Image("Stage2"), Image("Stage1")));
 		Do(PreviousPage, "wait 0.3");

@@ -62,6 +62,13 @@ public class PlayTests : GameTest
 		Assert.Equal(new[] { "HelpPopup/info5", "HelpPopup/info6", "HelpPopup/info1", "HelpPopup/info2" }, Pages("11").Concat(Pages("1")));
 		Click("Close");
 		Assert.False(Shows("HelpPopup"));
+		// A cell whose code places nothing leaves the object placed before it as it was.
+		ObstacleLoader loader = Live<ObstacleLoader>("ObstcleManager");
+		loader.CreateObjectAtindex(0, 5, 6);
+		Transform cake = ObstacleLoader._LevelObjects.Last().transform;
+		float width = cake.localScale.x;
+		loader.CreateObjectAtindex(1, 5, 8);
+		Assert.Equal(width, cake.localScale.x);
 	}
 
 	[Fact]

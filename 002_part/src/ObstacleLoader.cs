@@ -54,11 +54,12 @@ public class ObstacleLoader: MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// obtype picks the prefab; 8, 11 and any unlisted code spawn nothing. obs1 is a field, so
-	/// after such a code it still holds the previous object.
+	/// obtype picks the prefab; 8, 11 and any unlisted code spawn nothing. obs1 is cleared first,
+	/// so such a code leaves it null.
 	/// </summary>
 	public void CreateObjectAtindex( int x , int y , int obtype )
 	{
+		obs1 = null;
 		
 		switch( obtype )
 		{
@@ -240,8 +241,7 @@ public class ObstacleLoader: MonoBehaviour {
 		}
 		
 		// Every spawned object shrinks by 10% of a tile, e.g. tile 1.0 and scale 1.0 give 0.9,
-		// leaving a gap between neighbours. Because obs1 is a field, an empty-type call shrinks
-		// the previous object again.
+		// leaving a gap between neighbours.
 		if( obs1 != null)
 		{
 			obs1.transform.localScale -= new Vector3( obsWidth * 0.1f, obsHeight * 0.1f, 0.0f);	

@@ -72,6 +72,8 @@ public class OrangeTile1Action : MonoBehaviour {
 			if(mPlayerObjectl == null){
 				mPlayerObjectl = c1.transform.gameObject;
 				}
+			// A reset still pending from an earlier exit is cancelled while the player is on the tile.
+			StopAllCoroutines();
 			StopAllThroat();
 			// A rotation of 0 shows the pressed face.
 			gameObject.transform.eulerAngles = new Vector3(0,0,0);
@@ -83,8 +85,8 @@ public class OrangeTile1Action : MonoBehaviour {
             {
                 gameObject.GetComponent<AudioSource>().Play();
             }
-            // The tile restores itself 2 seconds after the player steps off. Leaving again
-            // restarts another timer.
+            // The tile restores itself 2 seconds after the player steps off, unless the player
+            // steps back on first.
             StartCoroutine(Wait2Sec());
 			gameObject.transform.eulerAngles = new Vector3(0,0,0);
 		}

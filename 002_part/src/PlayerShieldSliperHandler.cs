@@ -29,6 +29,7 @@ public class PlayerShieldSliperHandler : MonoBehaviour
 	
 	/// <summary>
 	/// The saved-state checks run first, then the newly set ids override the textures they picked.
+	/// Each id is applied once, so a later call shows only what the saved state still holds.
 	/// </summary>
 	public void InitialisePlayerPower()
 	{
@@ -36,6 +37,8 @@ public class PlayerShieldSliperHandler : MonoBehaviour
         ShliperCheck();
         SetShield( _shieldNo);
         SetSliper(_sliperNo);
+        _shieldNo = 0;
+        _sliperNo = 0;
 		
 	}
 	

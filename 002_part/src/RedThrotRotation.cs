@@ -52,9 +52,9 @@ public class RedThrotRotation : MonoBehaviour {
 	private void RotateThroat(){
 		// MoveTowardsAngle(0, 90, 10) always returns 10, so each frame adds 10 degrees.
 		gameObject.transform.eulerAngles += new Vector3(0,0,Mathf.MoveTowardsAngle(0,90,mfSpeedOfThroatRotation));
-		// Compares floored angles, and also stops on 360 versus 0, because Unity reports
-		// eulerAngles within 0–360.
-		if(Mathf.Floor(mfRoationAngle) == Mathf.Floor(transform.eulerAngles.z) || (Mathf.Floor(mfRoationAngle) ==360 && Mathf.Floor(transform.eulerAngles.z)==0 ) || transform.eulerAngles.z > 360)
+		// Compares rounded angles, so a reading just below the target, such as 89.999, matches,
+		// and also stops on 360 versus 0, because Unity reports eulerAngles within 0–360.
+		if(Mathf.Round(mfRoationAngle)%360 == Mathf.Round(transform.eulerAngles.z)%360 || (Mathf.Round(mfRoationAngle) ==360 && Mathf.Round(transform.eulerAngles.z)==0 ) || transform.eulerAngles.z > 360)
 		{
 			_isroatation = false;
 			// Wraps the target angle so the next trigger starts from the 0–360 range.

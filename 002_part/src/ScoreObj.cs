@@ -14,8 +14,7 @@ public class ScoreObj : MonoBehaviour
 	public Vector2 _EndScale 				= new Vector2(1,1);
 	public bool _FadeOut 					= true;	
 	/// <summary>
-	/// Both start half transparent; with _FadeOut off and only beginEntryAnimation running, the
-	/// popup keeps this look.
+	/// Both start half transparent; with _FadeOut off the popup keeps this look.
 	/// </summary>
 	protected Color _StartColor 		= new Color(0.5f,0.5f,0.5f,0.5f);
 	protected Color _EndColor 			= new Color(0.5f,0.5f,0.5f,0.5f);
@@ -46,7 +45,12 @@ public class ScoreObj : MonoBehaviour
         transform.position = new Vector3(cpos.x / Screen.width, cpos.y / Screen.height,0);
         // Moves straight up: the end x is the start x, while end y and z come from the inspector.
         _EndPos = new Vector3(transform.position.x, _EndPos.y, _EndPos.z);
-        // Start skips the delayed path, so aspect scaling and fade colours are not applied here.
+        // Start skips the delayed path, so aspect scaling is not applied here.
+        if(_FadeOut)
+        {
+            _StartColor = new Color(0.5f,0.5f,0.5f,1.0f);
+            _EndColor = new Color(0.0f,0.0f,0.0f,0.0f);
+        }
         beginEntryAnimation(); 
     }
 	
@@ -138,8 +142,7 @@ public class ScoreObj : MonoBehaviour
 	 */
 	public void beginEntryAnimation()
 	{
-		// Calling this while the delay sequence is still running destroys the popup itself and its
-		// action object.
+		// Calling this while the delay sequence is still running cancels it.
 		stopAllActions();
 				
 		GUITexture guiTexture = (GUITexture)GetComponent(typeof(GUITexture));
@@ -284,6 +287,7 @@ public class ScoreObj : MonoBehaviour
 	public void beginAnimationFinished()
 	{
 		stopAllActions();
+		Destroy(gameObject);
 	}
 	
 	public void stopAllActions()
@@ -296,7 +300,6 @@ public class ScoreObj : MonoBehaviour
 			
 			/* resetting to null */
 			mAnimObj = null;
-			Destroy(gameObject);
 		}
 	}
 }

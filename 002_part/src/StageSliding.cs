@@ -27,12 +27,12 @@ public class StageSliding : MonoBehaviour
         if ( Input.GetMouseButtonUp ( 0 ) )
         {
             mb_IsMouseMove = false;
+            mf_Lifetime = 0;
         }
 
         if ( mb_IsMouseMove )
         {
-            // mf_Lifetime never resets on release, so after the first long hold the object follows
-            // the pointer even with the button up.
+            // mf_Lifetime resets on release, so the object follows the pointer only during a long hold.
             mf_Lifetime += Time.deltaTime;
         }
 

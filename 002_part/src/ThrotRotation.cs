@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Turns this blocker a quarter turn clockwise per player step, at 10 degrees a frame, until its z
-/// angle floors to the target.
+/// angle rounds to the target.
 /// </summary>
 public class ThrotRotation : MonoBehaviour {
 
@@ -44,8 +44,9 @@ public class ThrotRotation : MonoBehaviour {
 	private void RotateThroat ()
 	{
 		this.transform.eulerAngles-=new Vector3(0,0,Mathf.MoveTowardsAngle(0,90,mfSpeedOfThroatRotation));
-		// Unity reports z in [0, 360), so a -90 target is matched by a reading of 270.
-		if(Mathf.Floor(mfRoationAngle)==Mathf.Floor(this.transform.eulerAngles.z)||(Mathf.Floor(mfRoationAngle)==-90&&Mathf.Floor(this.transform.eulerAngles.z)==270))
+		// Unity reports z in [0, 360), so a -90 target is matched by a reading of 270. Rounding
+		// matches a reading just below the target, such as 89.999, and 359.999 counts as 0.
+		if(Mathf.Round(mfRoationAngle)==Mathf.Round(this.transform.eulerAngles.z)%360||(Mathf.Round(mfRoationAngle)==-90&&Mathf.Round(this.transform.eulerAngles.z)==270))
 		{
 			_isroatation=false;
 			// Keeps the target inside (-360, 360) for the next turn.

@@ -45,7 +45,8 @@ public class TileManager : MonoBehaviour {
 	
 	public Vector2 GetTileIndexOfPosition( Vector3 point )
 	{
-		Vector2 vec = new Vector2( point.x - playArea.transform.lossyScale.x/2 + 6.5f*obsSize   ,point.y + playArea.transform.lossyScale.y/2    );
+		// The inverse of GetPositionOfIndex, so the grid stays centred whichever side sets the tile size.
+		Vector2 vec = new Vector2( point.x + 6.5f*obsSize/2   ,point.y + 4.5f*obsSize/2    );
 		Vector2 vec2 = new Vector2( (int)( vec.x/obsSize ) ,(int)( vec.y/obsSize )   );
 		return vec2;
 		

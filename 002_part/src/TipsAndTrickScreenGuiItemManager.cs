@@ -66,9 +66,8 @@ public class TipsAndTrickScreenGuiItemManager : GUIItemsManager {
 			if(_currentIndex == 4)
 			{   
 				
-				// Halves the current y scale on each click handled while on page 4. The else
-				// branch restores the saved value.
-				_playIstructionText.transform.localScale = new Vector3(_playIstructionText.transform.localScale.x, _playIstructionText.transform.localScale.y/2f, transform.localScale.z);
+				// Page 4 shows at half the saved y scale. The else branch restores the saved value.
+				_playIstructionText.transform.localScale = new Vector3(_playIstructionText.transform.localScale.x, F_width/2f, transform.localScale.z);
 			}
 			else
 			{

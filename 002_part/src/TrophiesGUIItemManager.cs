@@ -29,6 +29,7 @@ public class TrophiesGUIItemManager : GUIItemsManager {
 			{
 				m_subscren.closeScreenManager();
 				_screenManager.LoadScreen("MainMenu");
+				return;
 			}
 			
 			
