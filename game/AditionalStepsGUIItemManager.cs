@@ -44,7 +44,7 @@ public class AditionalStepsGUIItemManager : GUIItemsManager {
 			{
 				_itemBuyManager.GetComponent<SelectedShopGUIItemManager>()._itemNo = 9;
 				GameObject t_shopScreenInstance = Instantiate(_ItemBuyScreenManager) as GameObject;
-				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = (ScreenManager.subScreenDelegateFunction)subScreenItemClickCallBack;
+				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = subScreenItemClickCallBack;
 
 				// Input stays off until the buy screen reports Close through
 				// subScreenItemClickCallBack.
@@ -58,7 +58,7 @@ public class AditionalStepsGUIItemManager : GUIItemsManager {
 			{
 				_itemBuyManager.GetComponent<SelectedShopGUIItemManager>()._itemNo = 10;
 				GameObject t_shopScreenInstance = Instantiate(_ItemBuyScreenManager) as GameObject;
-				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = (ScreenManager.subScreenDelegateFunction)subScreenItemClickCallBack;
+				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = subScreenItemClickCallBack;
 
 				_screenManager.DisableInput();
 				if(_screenManager.subScreenDelegate != null)
@@ -70,7 +70,7 @@ public class AditionalStepsGUIItemManager : GUIItemsManager {
 			{
 				_itemBuyManager.GetComponent<SelectedShopGUIItemManager>()._itemNo = 11;
 				GameObject t_shopScreenInstance = Instantiate(_ItemBuyScreenManager) as GameObject;
-				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = (ScreenManager.subScreenDelegateFunction)subScreenItemClickCallBack;
+				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = subScreenItemClickCallBack;
 
 				_screenManager.DisableInput();
 				if(_screenManager.subScreenDelegate != null)
@@ -82,7 +82,7 @@ public class AditionalStepsGUIItemManager : GUIItemsManager {
 			{
 				_itemBuyManager.GetComponent<SelectedShopGUIItemManager>()._itemNo = 12;
 				GameObject t_shopScreenInstance = Instantiate(_ItemBuyScreenManager) as GameObject;
-				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = (ScreenManager.subScreenDelegateFunction)subScreenItemClickCallBack;
+				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = subScreenItemClickCallBack;
 
 				_screenManager.DisableInput();
 				if(_screenManager.subScreenDelegate != null)
@@ -94,7 +94,7 @@ public class AditionalStepsGUIItemManager : GUIItemsManager {
 			{
 				_itemBuyManager.GetComponent<SelectedShopGUIItemManager>()._itemNo = 13;
 				GameObject t_shopScreenInstance = Instantiate(_ItemBuyScreenManager) as GameObject;
-				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = (ScreenManager.subScreenDelegateFunction)subScreenItemClickCallBack;
+				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = subScreenItemClickCallBack;
 
 				_screenManager.DisableInput();
 				if(_screenManager.subScreenDelegate != null)

@@ -31,11 +31,11 @@ public class FPS : MonoBehaviour
 		float time = Time.realtimeSinceStartup;
 		// The first recompute comes once startup time passes updateInterval, since lastInterval
 		// starts at 0.
-		if (time > (double)this.lastInterval + (double)this.updateInterval)
+		if (time > this.lastInterval + this.updateInterval)
 		{
 			// Frames counted since the last recompute divided by elapsed real time; e.g. 30 frames
 			// over 0.5 s gives 60. Real time is used so the value ignores Time.timeScale.
-			this.fps0 = (float)((double)this.frames / ((double)time - this.lastInterval));
+			this.fps0 = (float)(this.frames / (time - this.lastInterval));
 			this.frames = 0;
 			this.lastInterval = time;
 		}

@@ -268,7 +268,7 @@ public class MummaMovementControler : MonoBehaviour {
 			m_ckakeObject=null;	
 			// totalOfCake must be set by setNumberOfCakes before play; reaching 0 ends the level.
 			totalOfCake--;									
-			Object _scoreOBJECT=Instantiate(_scoreAnimation as Object);  
+			Instantiate(_scoreAnimation);  
 			GameObject.Find("GamePlay").GetComponent<GamePlayManager>().UpdateScreenTextData(true);
 
 			if(totalOfCake==0)

@@ -64,7 +64,7 @@ public class ObstacleLoader: MonoBehaviour {
 		switch( obtype )
 		{
 			case 1:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/mumma1") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/mumma1")) as GameObject;
 				obs1.transform.localScale = new Vector3(obsWidth, 2 * obsHeight/3, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				// Pulled 0.1 toward the camera so the character draws over the floor tile at the
@@ -74,7 +74,7 @@ public class ObstacleLoader: MonoBehaviour {
 				break;
 			
 			case 6:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/cake") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/cake")) as GameObject;
 				obs1.transform.localScale = new Vector3(2.5f * obsWidth/3.0f, 2.5f * obsHeight/3.0f, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				// Cake sits 0.05 forward: in front of the tiles but behind the character at 0.1.
@@ -89,35 +89,35 @@ public class ObstacleLoader: MonoBehaviour {
 				break;
 				
 			case 12:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/grayGrass1") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/grayGrass1")) as GameObject;
 				obs1.transform.localScale = new Vector3(obsWidth, obsHeight, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y ); 
 				_LevelObjects.Add( obs1 );
 				break;
 			
 			case 13:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/orange1") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/orange1")) as GameObject;
 				obs1.transform.localScale = new Vector3(obsWidth, obsHeight, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				_LevelObjects.Add( obs1 );
 				break;
 			
 			case 14:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/blueGreen") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/blueGreen")) as GameObject;
 				obs1.transform.localScale = new Vector3(obsWidth, obsHeight, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				_LevelObjects.Add( obs1 );
 				break;
 				
 			case 15:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/SinkingTile") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/SinkingTile")) as GameObject;
 				obs1.transform.localScale = new Vector3( obsWidth, obsHeight, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				_LevelObjects.Add( obs1 );
 				break;
 			
 			case 16:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingThron") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingThron")) as GameObject;
 				obs1.transform.localScale = new Vector3(1.2f * obsWidth, obsHeight/2, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				// Subtracting a negative x and y shifts the thorn half a tile right and up, minus
@@ -127,7 +127,7 @@ public class ObstacleLoader: MonoBehaviour {
 				_LevelObjects.Add( obs1 );
 				break;
 			case 17:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingThron") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingThron")) as GameObject;
 				obs1.transform.localScale = new Vector3(1.2f * obsWidth, obsHeight/2, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				// Cases 17 to 19 push z back by 0.1 twice, ending 0.2 forward, while 16 and 20 to
@@ -138,7 +138,7 @@ public class ObstacleLoader: MonoBehaviour {
 				_LevelObjects.Add( obs1 );
 				break;
 			case 18:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingThron") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingThron")) as GameObject;
 				obs1.transform.localScale = new Vector3(1.2f * obsWidth, obsHeight/2, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				obs1.transform.position -= new Vector3(0.0f,0.0f,0.1f);
@@ -147,7 +147,7 @@ public class ObstacleLoader: MonoBehaviour {
 				_LevelObjects.Add( obs1 );
 				break;
 			case 19:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingThron") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingThron")) as GameObject;
 				obs1.transform.localScale = new Vector3(1.2f * obsWidth, obsHeight/2, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				obs1.transform.position -= new Vector3(0.0f,0.0f,0.1f);
@@ -158,7 +158,7 @@ public class ObstacleLoader: MonoBehaviour {
 				
 			
 			case 20:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingRedThort") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingRedThort")) as GameObject;
 				obs1.transform.localScale = new Vector3(1.2f * obsWidth, obsHeight/2, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				obs1.transform.position -= new Vector3(-obsWidth/2, -obsHeight/2 + 0.05f, 0.1f);
@@ -166,7 +166,7 @@ public class ObstacleLoader: MonoBehaviour {
 				_LevelObjects.Add( obs1 );
 				break;
 			case 21:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingRedThort") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingRedThort")) as GameObject;
 				obs1.transform.localScale = new Vector3(1.2f * obsWidth, obsHeight/2, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				obs1.transform.position -= new Vector3(-obsWidth/2, -obsHeight/2 + 0.05f, 0.1f);
@@ -174,7 +174,7 @@ public class ObstacleLoader: MonoBehaviour {
 				_LevelObjects.Add( obs1 );
 				break;
 			case 22:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingRedThort") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingRedThort")) as GameObject;
 				obs1.transform.localScale = new Vector3(1.2f * obsWidth, obsHeight/2, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				obs1.transform.position -= new Vector3(-obsWidth/2, -obsHeight/2 + 0.05f, 0.1f);
@@ -182,7 +182,7 @@ public class ObstacleLoader: MonoBehaviour {
 				_LevelObjects.Add( obs1 );
 				break;
 			case 23:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingRedThort") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/rotatingRedThort")) as GameObject;
 				obs1.transform.localScale = new Vector3(1.2f * obsWidth, obsHeight/2, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				obs1.transform.position -= new Vector3(-obsWidth/2, -obsHeight/2 + 0.05f, 0.1f);
@@ -193,7 +193,7 @@ public class ObstacleLoader: MonoBehaviour {
 			case 24:
 				// Bomb is widened to 1.2 tiles and flipped 180 degrees; the z shift after Add
 				// still applies because the list holds the same object.
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/Bomb1") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/Bomb1")) as GameObject;
 				obs1.transform.localScale = new Vector3(1.2f * obsWidth, obsHeight, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				obs1.transform.eulerAngles += new Vector3(0,0,180);
@@ -202,21 +202,21 @@ public class ObstacleLoader: MonoBehaviour {
 				break;
 			 
 			case 25:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/FallingTile") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/FallingTile")) as GameObject;
 				obs1.transform.localScale = new Vector3(obsWidth, obsHeight, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				_LevelObjects.Add( obs1 );
 				break;
 			
 			case 26:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/interpoleTile1") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/interpoleTile1")) as GameObject;
 				obs1.transform.localScale = new Vector3(obsWidth, obsHeight, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				_LevelObjects.Add( obs1 );
 				break;
 			
 			case 27:
-				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/interpoleTile2") as GameObject) as GameObject;
+				obs1 = Instantiate(Resources.Load( "Prefs/GameObject/interpoleTile2")) as GameObject;
 				obs1.transform.localScale = new Vector3(obsWidth, obsHeight, obs1.transform.localScale.z);
 				obs1.transform.position = m_TileManger.GetPositionOfIndex( x , y );
 				_LevelObjects.Add( obs1 );

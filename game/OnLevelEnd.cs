@@ -33,7 +33,7 @@ public class OnLevelEnd : MonoBehaviour {
 		// 14.
 		_levelCleraPopup.GetComponent< LevelCompletePopupManager> ()._totalSteps = GameObject.Find( "LevelManager" ).GetComponent<LeveldataReader>().GetMaxSteps( DataHandler.GetCurrentleve()  ) - gameObject.GetComponent<GamePlayManager>()._stepRemaing;
 		_levelCleraPopup.GetComponent< LevelCompletePopupManager> ()._score = CalculateScore();
-		_levelCleraPopup.GetComponent< LevelCompletePopupManager> ()._time = ( gameObject.GetComponent<GamePlayManager>()._time/1.0f );
+		_levelCleraPopup.GetComponent< LevelCompletePopupManager> ()._time = gameObject.GetComponent<GamePlayManager>()._time;
 		// Each cake is worth 1000 points, so 3000 cake score means 3 cakes.
 		_levelCleraPopup.GetComponent< LevelCompletePopupManager> ()._cakeNo = gameObject.GetComponent<GamePlayManager>()._cakeScore/1000;
 		

@@ -60,7 +60,7 @@ public class ScoreObj : MonoBehaviour
 	 */
 	public void beginAnimationWithCallBack()
 	{	
-		mfCurrentResolution    = (float)Screen.width/(float)Screen.height;
+		mfCurrentResolution    = (float)Screen.width/Screen.height;
 		mfResMultiplier        = mfDefaultResolution/mfCurrentResolution;
 		
 		if(_alignCenterAccordingToScreen)
@@ -173,28 +173,28 @@ public class ScoreObj : MonoBehaviour
 			{
 				case EaseActionType.EaseNormal: 
 					 easedMoveTo1 = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
-					 easedMoveTo1.actionWithAction( (CAction)moveTo );
-					 easedMoveTo = (CAction)easedMoveTo1;
+					 easedMoveTo1.actionWithAction( moveTo );
+					 easedMoveTo = easedMoveTo1;
 					 break;
 				case EaseActionType.EaseCubic: 
 					CEaseCubic easedMoveTo2 = (CEaseCubic)mAnimObj.AddComponent(typeof(CEaseCubic));	
-					 easedMoveTo2.actionWithAction( (CAction)moveTo, _easeType );
-					 easedMoveTo = (CAction)easedMoveTo2;
+					 easedMoveTo2.actionWithAction( moveTo, _easeType );
+					 easedMoveTo = easedMoveTo2;
 					 break;
 				case EaseActionType.EaseExponential: 
 					CEaseExponential easedMoveTo3 = (CEaseExponential)mAnimObj.AddComponent(typeof(CEaseExponential));	
-					easedMoveTo3.actionWithAction( (CAction)moveTo, _easeType );
-					easedMoveTo = (CAction)easedMoveTo3;
+					easedMoveTo3.actionWithAction( moveTo, _easeType );
+					easedMoveTo = easedMoveTo3;
 					 break;	 
 				case EaseActionType.EaseElastic: 
 					CEaseElastic easedMoveTo4 = (CEaseElastic)mAnimObj.AddComponent(typeof(CEaseElastic));	
-					 easedMoveTo4.actionWithAction( (CAction)moveTo, _easeType );
-					 easedMoveTo = (CAction)easedMoveTo4;
+					 easedMoveTo4.actionWithAction( moveTo, _easeType );
+					 easedMoveTo = easedMoveTo4;
 					 break;	 
 				default: 
 					 easedMoveTo1 = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
-					 easedMoveTo1.actionWithAction( (CAction)moveTo );
-					 easedMoveTo = (CAction)easedMoveTo1;
+					 easedMoveTo1.actionWithAction( moveTo );
+					 easedMoveTo = easedMoveTo1;
 					 break;
 			}			
 			
@@ -207,28 +207,28 @@ public class ScoreObj : MonoBehaviour
 			{
 				case EaseActionType.EaseNormal: 
 					 easedScaleTo1 = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
-					 easedScaleTo1.actionWithAction( (CAction)scaleTo );
-					 easedScaleTo = (CAction)easedScaleTo1;
+					 easedScaleTo1.actionWithAction( scaleTo );
+					 easedScaleTo = easedScaleTo1;
 					 break;
 				case EaseActionType.EaseCubic: 
 					CEaseCubic easedScaleTo2 = (CEaseCubic)mAnimObj.AddComponent(typeof(CEaseCubic));	
-					 easedScaleTo2.actionWithAction( (CAction)scaleTo, _easeType );
-					 easedScaleTo = (CAction)easedScaleTo2;
+					 easedScaleTo2.actionWithAction( scaleTo, _easeType );
+					 easedScaleTo = easedScaleTo2;
 					 break;
 				case EaseActionType.EaseExponential: 
 					CEaseExponential easedScaleTo3 = (CEaseExponential)mAnimObj.AddComponent(typeof(CEaseExponential));	
-					easedScaleTo3.actionWithAction( (CAction)scaleTo, _easeType );
-					easedScaleTo = (CAction)easedScaleTo3;
+					easedScaleTo3.actionWithAction( scaleTo, _easeType );
+					easedScaleTo = easedScaleTo3;
 					 break;	 
 				case EaseActionType.EaseElastic: 
 					CEaseElastic easedScaleTo4 = (CEaseElastic)mAnimObj.AddComponent(typeof(CEaseElastic));	
-					 easedScaleTo4.actionWithAction( (CAction)scaleTo, _easeType );
-					 easedScaleTo = (CAction)easedScaleTo4;
+					 easedScaleTo4.actionWithAction( scaleTo, _easeType );
+					 easedScaleTo = easedScaleTo4;
 					 break;	 
 				default: 
 					 easedScaleTo1 = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
-					 easedScaleTo1.actionWithAction( (CAction)scaleTo );
-					 easedScaleTo = (CAction)easedScaleTo1;
+					 easedScaleTo1.actionWithAction( scaleTo );
+					 easedScaleTo = easedScaleTo1;
 					 break;
 			}	
 				
@@ -238,7 +238,7 @@ public class ScoreObj : MonoBehaviour
 			{
 				CChangeColorGUITexture changeColorGUITexture = (CChangeColorGUITexture)mAnimObj.AddComponent(typeof(CChangeColorGUITexture));
 				changeColorGUITexture.actionWith((GUITexture)GetComponent(typeof(GUITexture)),_EndColor,_duration);
-				changeColor = (CAction)changeColorGUITexture;
+				changeColor = changeColorGUITexture;
 			}
 			else
 			{
@@ -246,7 +246,7 @@ public class ScoreObj : MonoBehaviour
 				// With neither GUITexture nor GUIText present, this cast gives null and the call
 				// throws.
 				changeColorMat.actionWith(((GUIText)GetComponent(typeof(GUIText))).material, _EndColor, _duration);
-				changeColor = (CAction)changeColorMat;
+				changeColor = changeColorMat;
 			}
 			
 				

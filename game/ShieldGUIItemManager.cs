@@ -38,7 +38,7 @@ public class ShieldGUIItemManager : GUIItemsManager {
 				// pricing.
 				_itemBuyManager.GetComponent<SelectedShopGUIItemManager>()._itemNo = 6;
 				GameObject t_shopScreenInstance = Instantiate(_ItemBuyScreenManager) as GameObject;
-				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = (ScreenManager.subScreenDelegateFunction)subScreenItemClickCallBack;
+				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = subScreenItemClickCallBack;
 				
 				// Disabled until the buy screen reports Close.
 				_screenManager.DisableInput();
@@ -51,7 +51,7 @@ public class ShieldGUIItemManager : GUIItemsManager {
 			{
 				_itemBuyManager.GetComponent<SelectedShopGUIItemManager>()._itemNo = 7;
 				GameObject t_shopScreenInstance = Instantiate(_ItemBuyScreenManager) as GameObject;
-				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = (ScreenManager.subScreenDelegateFunction)subScreenItemClickCallBack;
+				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = subScreenItemClickCallBack;
 				
 				_screenManager.DisableInput();
 				if(_screenManager.subScreenDelegate != null)
@@ -63,7 +63,7 @@ public class ShieldGUIItemManager : GUIItemsManager {
 			{
 				_itemBuyManager.GetComponent<SelectedShopGUIItemManager>()._itemNo = 8;
 				GameObject t_shopScreenInstance = Instantiate(_ItemBuyScreenManager) as GameObject;
-				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = (ScreenManager.subScreenDelegateFunction)subScreenItemClickCallBack;
+				t_shopScreenInstance.GetComponent<ScreenManager>().subScreenDelegate = subScreenItemClickCallBack;
 				_screenManager.DisableInput();
 				if(_screenManager.subScreenDelegate != null)
 				{

@@ -25,7 +25,7 @@ public class ShopScreenManager : GUIItemsManager {
 		// it as well.
 		GameObject t_shopScreenInstance = Instantiate(_SubScreenPrefab) as GameObject;
 		subScreenmanager = t_shopScreenInstance.GetComponent<ScreenManager>();
-		subScreenmanager.subScreenDelegate = (ScreenManager.subScreenDelegateFunction)subScreenItemClickCallBack;
+		subScreenmanager.subScreenDelegate = subScreenItemClickCallBack;
 		
 		PreviousButton.setDisabled(true);
 		_totalRemainingcake.guiText.text = ""+DataHandler.GetTotalEatenCake();

@@ -14,7 +14,7 @@ public class TileManager : MonoBehaviour {
 	/// </summary>
 	void Awake(){
 		obsSize = 0;
-		float screenaspect = (float)Screen.width / (float)Screen.height;
+		float screenaspect = (float)Screen.width / Screen.height;
 		// The measured screen ratio is overwritten with a fixed 1.3363637, so the layout ignores
 		// the real screen shape.
 		screenaspect = 1.3363637f;
