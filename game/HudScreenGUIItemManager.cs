@@ -150,8 +150,7 @@ public class HudScreenGUIItemManager : GUIItemsManager
 			// With 3 items and index 0, slots 0 to 2 are filled.
 			for(int i=_currentIndex;i<_itemData.Count + _currentIndex&& i<5+_currentIndex;i++)
 			{
-				ShopItemData temp =_itemData[i];//to acess linklist value
-				ActivateButton(i-_currentIndex,temp);//activate all item value
+				ActivateButton(i-_currentIndex,_itemData[i]);//activate all item value
 			}
 			if(_itemData.Count<5)
 			{

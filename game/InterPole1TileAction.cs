@@ -75,10 +75,9 @@ public class InterPole1TileAction : MonoBehaviour {
 		 
 		lMakeIntractibleSound.actionWithCallBack(new CCallFunc.CallBack(stopAllActions));
 		CSequence lSequenceAction = mAnimationObj.AddComponent<CSequence>();
-		CAction []lArray = new CAction[]{
+		lSequenceAction.actionWithActions(new CAction[]{
 			lRotateByAngle,lMakeIntractibleSound
-		};
-		lSequenceAction.actionWithActions(lArray);
+		});
 		lSequenceAction.runAction();
 	}
 }

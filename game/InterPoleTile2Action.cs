@@ -77,10 +77,9 @@ public class InterPoleTile2Action : MonoBehaviour {
 		 
 		lMakeIntractibleSound.actionWithCallBack(new CCallFunc.CallBack(stopAllActions));
 		CSequence lSequenceAction = mAnimationObj.AddComponent<CSequence>();
-		CAction []lArray = new CAction[]{
+		lSequenceAction.actionWithActions(new CAction[]{
 			lRotateByAngle,lMakeIntractibleSound
-		};
-		lSequenceAction.actionWithActions(lArray);
+		});
 		lSequenceAction.runAction();
 	}
 }

@@ -20,9 +20,8 @@ public class LevelManger : MonoBehaviour {
 	public void LoadCurrentLevel()
 	{
 		// Level data is loaded before the help popup so the popup opens over the new level.
-		int currentlevel = DataHandler.GetCurrentleve();
-		GameObject.Find( "LevelManager" ).GetComponent< LoadLevelHandler >().LoadLevelObstacle( currentlevel );
-		CurrentLevel = currentlevel;
+		CurrentLevel = DataHandler.GetCurrentleve();
+		GameObject.Find( "LevelManager" ).GetComponent< LoadLevelHandler >().LoadLevelObstacle( CurrentLevel );
 		GenereatePopup( CurrentLevel );
 		
 	}

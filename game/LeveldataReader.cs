@@ -131,8 +131,7 @@ public class LeveldataReader : MonoBehaviour
 						int.TryParse(valueList[0].ToString(),out _iIndexX);
 						int.TryParse(valueList[1].ToString(),out _iIndexY);
 						int.TryParse(valueList[3].ToString(),out _iType);
-						ObjectData temp = new ObjectData(_iIndexX,_iIndexY,_sName,_iType);
-						_LevelObject.Add(temp);
+						_LevelObject.Add(new ObjectData(_iIndexX,_iIndexY,_sName,_iType));
 						
 
 					}

@@ -70,7 +70,6 @@ public class LoadLevelHandler : MonoBehaviour
 		(this.gameObject.GetComponent("LeveldataReader") as LeveldataReader).GetObstacleData(levelno);
 		mObjstacleLoaderObj = new GameObject();
 
-		ObstacleLoader _objLoadrObj =(_obstclemanager.GetComponent("ObstacleLoader") as ObstacleLoader);
 		foreach(ObjectData ObstaleITemData in _itemDatalist )
 		{
 			(_obstclemanager.GetComponent("ObstacleLoader") as ObstacleLoader).CreateObjectAtindex(ObstaleITemData.indexX,ObstaleITemData.indexY,ObstaleITemData.ObjectType);

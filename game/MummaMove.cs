@@ -24,8 +24,7 @@ public class MummaMove : MonoBehaviour {
 		targetPosition=Vector3.zero;
 		fMummaSpeed=0.2f;//change this speed value for difficulty
 		
-		  GameObject _tilemanagerobj = GameObject.Find("TileManager");
-		m_TileManager=_tilemanagerobj.GetComponent<TileManager>();
+		m_TileManager=GameObject.Find("TileManager").GetComponent<TileManager>();
 		
 	}
 	

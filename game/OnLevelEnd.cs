@@ -128,9 +128,7 @@ public class OnLevelEnd : MonoBehaviour {
 			_byPassesstepScore = 0;
 		}
 		
-		int cumilativeScore = timeScore + wastedStepScore + cakeScore + _byPassesstepScore;
-		
-		return cumilativeScore;  
+		return timeScore + wastedStepScore + cakeScore + _byPassesstepScore;
 	}
 	
 	

@@ -38,17 +38,14 @@ public class TileManager : MonoBehaviour {
 		
 		// Column y maps to world x and row x to world y, centred on the origin with cell centres
 		// at half a tile; e.g. size 1, cell (0,0) is at (-2.75, -1.75).
-		Vector3 vector = new Vector3( obsSize*y + obsSize/2 - obsSize*6.5f/2 ,obsSize*x+obsSize/2 - 4.5f*obsSize/2 , -0.5f  );
-		
-		return vector;
+		return new Vector3( obsSize*y + obsSize/2 - obsSize*6.5f/2 ,obsSize*x+obsSize/2 - 4.5f*obsSize/2 , -0.5f  );
 	}
 	
 	public Vector2 GetTileIndexOfPosition( Vector3 point )
 	{
 		// The inverse of GetPositionOfIndex, so the grid stays centred whichever side sets the tile size.
 		Vector2 vec = new Vector2( point.x + 6.5f*obsSize/2   ,point.y + 4.5f*obsSize/2    );
-		Vector2 vec2 = new Vector2( (int)( vec.x/obsSize ) ,(int)( vec.y/obsSize )   );
-		return vec2;
+		return new Vector2( (int)( vec.x/obsSize ) ,(int)( vec.y/obsSize )   );
 		
 	}
 	
