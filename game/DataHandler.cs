@@ -302,9 +302,9 @@ public class DataHandler : MonoBehaviour
     {
         return PlayerPrefs.GetInt("BomHit");
     }
-    public static void SetTotalThronHit(int bomhit)
+    public static void SetTotalThronHit(int thronhit)
     {
-        PlayerPrefs.SetInt("ThronHit", bomhit);
+        PlayerPrefs.SetInt("ThronHit", thronhit);
     }
 
     public static int GetTotalThronHit()

@@ -73,12 +73,12 @@ public class InterPoleTile2Action : MonoBehaviour {
 		// 1260 degrees equals 3.5 full turns over 0.5 seconds. The callback then runs
 		// stopAllActions.
 		lRotateByAngle.actionWith(gameObject,new Vector3(0,0,1260),0.5f);
-		CCallFunc lMakeIntractibleSound = mAnimationObj.AddComponent<CCallFunc>();
+		CCallFunc lCallStopAllActions = mAnimationObj.AddComponent<CCallFunc>();
 		 
-		lMakeIntractibleSound.actionWithCallBack(new CCallFunc.CallBack(stopAllActions));
+		lCallStopAllActions.actionWithCallBack(new CCallFunc.CallBack(stopAllActions));
 		CSequence lSequenceAction = mAnimationObj.AddComponent<CSequence>();
 		lSequenceAction.actionWithActions(new CAction[]{
-			lRotateByAngle,lMakeIntractibleSound
+			lRotateByAngle,lCallStopAllActions
 		});
 		lSequenceAction.runAction();
 	}

@@ -9,7 +9,7 @@ public class SinkingTileManager : MonoBehaviour {
 	/// <summary>
 	/// Only clears; nothing in this class fills _SinkList.
 	/// </summary>
-	public void InitialiseAllBom ()
+	public void InitialiseAllSinkingTiles ()
 	{
 		_SinkList.Clear();		
 	}
@@ -22,11 +22,11 @@ public class SinkingTileManager : MonoBehaviour {
 	{
 		if(_SinkList!=null)
 		{
-			foreach (GameObject bomObject in _SinkList)
+			foreach (GameObject sinkingTile in _SinkList)
 			{
-				if(bomObject!=null)
+				if(sinkingTile!=null)
 				{
-					bomObject.GetComponent<SinkingTileAction>().PlayerISMoved();
+					sinkingTile.GetComponent<SinkingTileAction>().PlayerISMoved();
 				}
 			}
 		}

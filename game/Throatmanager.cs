@@ -88,7 +88,7 @@ public class Throatmanager : MonoBehaviour {
 			{
 				if(troatObject!=null)
 				{
-					troatObject.GetComponent<ThrotRotation>().RotateRedThroat();
+					troatObject.GetComponent<ThrotRotation>().StartThroatRotation();
 				}
 			}
 		}

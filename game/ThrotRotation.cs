@@ -29,7 +29,7 @@ public class ThrotRotation : MonoBehaviour {
 		}
 	}
 	
-	public void RotateRedThroat()
+	public void StartThroatRotation()
 	{
 		_isroatation=true;
 		// eulerAngles.z is a float, so /90*90 does not snap to a multiple of 90; the target is

@@ -12,7 +12,7 @@ public class TipsAndTrickScreenGuiItemManager : GUIItemsManager {
 	
 	
 	private int _currentIndex;
-	float F_width;
+	float F_height;
 	
 	
 	
@@ -21,7 +21,7 @@ public class TipsAndTrickScreenGuiItemManager : GUIItemsManager {
 		Init();
 		_previous.setDisabled(true);
 		// Keeps the original y scale so page 4 can be squashed and later restored.
-		F_width = _playIstructionText.transform.localScale.y;
+		F_height = _playIstructionText.transform.localScale.y;
 	}
 	
 	public override void OnSelectedEvent (GUIItem item)
@@ -67,13 +67,13 @@ public class TipsAndTrickScreenGuiItemManager : GUIItemsManager {
 			{   
 				
 				// Page 4 shows at half the saved y scale. The else branch restores the saved value.
-				_playIstructionText.transform.localScale = new Vector3(_playIstructionText.transform.localScale.x, F_width/2f, transform.localScale.z);
+				_playIstructionText.transform.localScale = new Vector3(_playIstructionText.transform.localScale.x, F_height/2f, transform.localScale.z);
 			}
 			else
 			{
 				
 				
-				_playIstructionText.transform.localScale = new Vector3(_playIstructionText.transform.localScale.x, F_width , transform.localScale.z );
+				_playIstructionText.transform.localScale = new Vector3(_playIstructionText.transform.localScale.x, F_height , transform.localScale.z );
 			}
 		}
 	}

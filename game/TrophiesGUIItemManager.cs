@@ -16,8 +16,8 @@ public class TrophiesGUIItemManager : GUIItemsManager {
 		_previous.setDisabled(true);
 		Init();
 		_troPhiesManager.GetComponent<TrophiesManager>()._showIndex = 0;
-		GameObject t_shopScreenInstance = Instantiate(_trophiesScreenPrefeb) as GameObject;
-		m_subscren = t_shopScreenInstance.GetComponent<ScreenManager>();
+		GameObject t_trophiesScreenInstance = Instantiate(_trophiesScreenPrefeb) as GameObject;
+		m_subscren = t_trophiesScreenInstance.GetComponent<ScreenManager>();
 	}
 	
 	public  override void OnSelectedEvent (GUIItem item)
