@@ -35,10 +35,10 @@ public class BomBlast : AnimationInMono {
     public Texture[] _tiletexture;
 	public GameObject _actionHolder;
 	private TextureAnimation m_actionholder;
-    private TextureAnimation m_actionHolder1;
+    private TextureAnimation m_tileActionHolder;
     private bool _blast;
-    private GameObject temp;
-    private GameObject temp1;
+    private GameObject m_blastHolder;
+    private GameObject m_tileHolder;
 	// Use this for initialization
 	void Start () {
 		mPlayerObject = GameObject.FindGameObjectWithTag ("Mumma");
@@ -59,11 +59,11 @@ public class BomBlast : AnimationInMono {
           gameObject.GetComponent<AudioSource>().Play();
         }
         // The animation holder is created once and reused if the blast is triggered again.
-        if (temp == null)
+        if (m_blastHolder == null)
         {
-            temp = Instantiate(_actionHolder) as GameObject;
+            m_blastHolder = Instantiate(_actionHolder) as GameObject;
         }
-        m_actionholder = temp.GetComponent<TextureAnimation>();
+        m_actionholder = m_blastHolder.GetComponent<TextureAnimation>();
 		m_actionholder.StartTextureAnimation(gameObject,_animationTexture,this,1);
         // Must be set after m_actionholder is assigned, because Update dereferences it once _blast
         // is true.
@@ -74,12 +74,12 @@ public class BomBlast : AnimationInMono {
             // Only the first gray grass tile at this x/y is animated; the loop breaks after it.
             if (obj.transform.position.x == transform.position.x && obj.transform.position.y == transform.position.y)
             {
-                if (temp1 == null)
+                if (m_tileHolder == null)
                 {
-                    temp1 = Instantiate(_actionHolder) as GameObject;
+                    m_tileHolder = Instantiate(_actionHolder) as GameObject;
                 }
-                m_actionHolder1 = temp1.GetComponent<TextureAnimation>();
-                m_actionHolder1.StartTextureAnimation(obj, _tiletexture, this, 1); break;
+                m_tileActionHolder = m_tileHolder.GetComponent<TextureAnimation>();
+                m_tileActionHolder.StartTextureAnimation(obj, _tiletexture, this, 1); break;
             }
         }
 	}
@@ -103,13 +103,13 @@ public class BomBlast : AnimationInMono {
 	/// </summary>
 	public override void FinishAnimationCallback()
 	{
-        if (temp != null)
+        if (m_blastHolder != null)
         {
-            Destroy(temp);
+            Destroy(m_blastHolder);
         }
-        if (temp1 != null)
+        if (m_tileHolder != null)
         {
-            Destroy(temp1);
+            Destroy(m_tileHolder);
         }
 	}
 

@@ -22,12 +22,12 @@ public class FallingTileAction : AnimationInMono {
 	public Texture[] _animationTexture;
 	public GameObject _actionHoder;
 	private TextureAnimation m_animationAction;
-    private GameObject temp;
+    private GameObject m_actionHolderObject;
 	// Use this for initialization
 	void Start () {
 		 // Each tile owns its own animation holder, which is destroyed together with the tile.
-		 temp = Instantiate(_actionHoder)as GameObject ;
-		m_animationAction = temp.GetComponent<TextureAnimation>();
+		 m_actionHolderObject = Instantiate(_actionHoder)as GameObject ;
+		m_animationAction = m_actionHolderObject.GetComponent<TextureAnimation>();
 	}
 	// if player Moved then start animation
 	public void PlayerMoved(){
@@ -66,6 +66,6 @@ public class FallingTileAction : AnimationInMono {
 	{
 		// The tile and its holder are removed together when the fall animation ends.
 		Destroy(gameObject);
-		Destroy(temp);
+		Destroy(m_actionHolderObject);
 	}
 }

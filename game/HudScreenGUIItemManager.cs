@@ -15,7 +15,7 @@ public class HudScreenGUIItemManager : GUIItemsManager
 	public  GameObject _ObPrefeb;//future implementation
 	public  GameObject[] _buttonItemsInshop;//an array of GUI BUTTON's in hud which contain item button
 	public GameObject _timerObject;//obbject to handle time
-	private GameObject temp;
+	private GameObject _gamePlayObject;
 	public int _currentIndex = 0;//Current index in Item list to access
 	public bool _isPlayerAnimation = false;//disable all other button click when player animation
 	public GameObject _guiHudPreFeb;//preFeb
@@ -36,10 +36,10 @@ public class HudScreenGUIItemManager : GUIItemsManager
 		//find object gameplay script and intialise time textmeat
 		if(GameObject.Find("GamePlay"))
 		{
-			// temp is only assigned when a "GamePlay" object exists; the pause paths below call it
-			// without a null check.
-			temp=GameObject.Find ("GamePlay");
-			temp.GetComponent<GamePlayManager>().InitialiseScreenText();
+			// _gamePlayObject is only assigned when a "GamePlay" object exists; the pause paths below
+			// call it without a null check.
+			_gamePlayObject=GameObject.Find ("GamePlay");
+			_gamePlayObject.GetComponent<GamePlayManager>().InitialiseScreenText();
 		}
 		
 		// Build the power-up bar last, after the counts are loaded, because the button list is
@@ -59,7 +59,7 @@ public class HudScreenGUIItemManager : GUIItemsManager
 			{
 				_screenManager.LoadScreen("GamePouseScreen");
 				GameObject.Find("LevelManager").GetComponent<LevelManger>().PouseGamePlay();
-				temp.GetComponent<GamePlayManager>()._isGamePouse=true;
+				_gamePlayObject.GetComponent<GamePlayManager>()._isGamePouse=true;
 			}
 			if(item.name=="RestartButton" &&!_isPlayerAnimation )
 			{//implement restart
@@ -71,7 +71,7 @@ public class HudScreenGUIItemManager : GUIItemsManager
 				_shopScreen.GetComponent<ShopScreenManager>()._indexNo=0;
 				_screenManager.LoadScreen("ShopScene");//implement shop
 				GameObject.Find("LevelManager").GetComponent<LevelManger>().PouseGamePlay();
-				temp.GetComponent<GamePlayManager>()._isGamePouse=true;
+				_gamePlayObject.GetComponent<GamePlayManager>()._isGamePouse=true;
 			}
 			// The bar shows five slots, so the window can move right only while at least one item
 			// lies past the fifth visible slot.
@@ -113,28 +113,28 @@ public class HudScreenGUIItemManager : GUIItemsManager
 	}
 
 	//set all item in player pref
-	private void AddPowerToPlayer(ShopItemData tempData)
+	private void AddPowerToPlayer(ShopItemData shopItem)
 	{
 
 		// When the last unit of an item runs out, that entry leaves the list, so the window shifts
 		// left to avoid a gap at the end.
-		if(tempData.ItemQuntity==1 && _currentIndex>0)
+		if(shopItem.ItemQuntity==1 && _currentIndex>0)
 		{
 			_currentIndex--;
 		}
-		tempData.ItemQuntity--;
-		DataHandler.SetShopItemQuntity(tempData.ItemType,tempData.ItemQuntity);
+		shopItem.ItemQuntity--;
+		DataHandler.SetShopItemQuntity(shopItem.ItemType,shopItem.ItemQuntity);
 
 		// With one item left and now spent, the rebuild below finds an empty list and clears
 		// nothing, so slot 0 is hidden here.
-		if(tempData.ItemQuntity==0 && _itemData.Count==1)
+		if(shopItem.ItemQuntity==0 && _itemData.Count==1)
 		{
 			DeActivateRemaining(0);
 		}
 		// The count is decremented on the HUD prefab's component, which is the array
 		// CreateItemsList reads when the bar is rebuilt.
-		_guiHudPreFeb.GetComponent<HudScreenGUIItemManager>()._itemIndex[tempData.ItemType-1]--;
-		GameObject.Find("LevelManager").GetComponent<PlayerManager>().AddPlayerPower(tempData.ItemType);
+		_guiHudPreFeb.GetComponent<HudScreenGUIItemManager>()._itemIndex[shopItem.ItemType-1]--;
+		GameObject.Find("LevelManager").GetComponent<PlayerManager>().AddPlayerPower(shopItem.ItemType);
 
 		InitialiseShopedItem();//itiializr all item in player pref
 
@@ -178,16 +178,16 @@ public class HudScreenGUIItemManager : GUIItemsManager
 	}
 
 	//activate all item button
-	private void ActivateButton(int buttonNo,ShopItemData temp)
+	private void ActivateButton(int buttonNo,ShopItemData shopItem)
 	{
 		_buttonItemsInshop[buttonNo].SetActive(true);//activate all buttons
-		_buttonItemsInshop[buttonNo].guiTexture.texture=_itemTexture[temp.ItemType-1];//get texture for button
-		_buttonItemsInshop[buttonNo].GetComponent<GUIItemButton>()._texHoverState=_itemTexture[temp.ItemType-1];//set all textures
-		_buttonItemsInshop[buttonNo].GetComponent<GUIItemButton>()._texNormalState=_itemTexture[temp.ItemType-1];//set all textures
+		_buttonItemsInshop[buttonNo].guiTexture.texture=_itemTexture[shopItem.ItemType-1];//get texture for button
+		_buttonItemsInshop[buttonNo].GetComponent<GUIItemButton>()._texHoverState=_itemTexture[shopItem.ItemType-1];//set all textures
+		_buttonItemsInshop[buttonNo].GetComponent<GUIItemButton>()._texNormalState=_itemTexture[shopItem.ItemType-1];//set all textures
 		// A count badge is shown only for quantities above one; a single item shows just its icon.
-		if(temp.ItemQuntity>1)//if count is greater thn one set count in mesh
+		if(shopItem.ItemQuntity>1)//if count is greater thn one set count in mesh
 		{
-			_ItemBtValue[buttonNo].guiText.text=string.Empty+temp.ItemQuntity;
+			_ItemBtValue[buttonNo].guiText.text=string.Empty+shopItem.ItemQuntity;
 			_circle[buttonNo].SetActive(true);
 		}
 		else
@@ -230,7 +230,7 @@ public class HudScreenGUIItemManager : GUIItemsManager
 		{
 			_screenManager.LoadScreen("GamePouseScreen");
 			GameObject.Find("LevelManager").GetComponent<LevelManger>().PouseGamePlay();
-			temp.GetComponent<GamePlayManager>()._isGamePouse=true;
+			_gamePlayObject.GetComponent<GamePlayManager>()._isGamePouse=true;
 
 		}
         if (Input.GetKeyDown(KeyCode.R) && meState == eGUI_ITEMS_MANAGER_STATE.Settled && !_isPlayerAnimation)

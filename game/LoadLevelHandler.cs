@@ -113,10 +113,10 @@ public class LoadLevelHandler : MonoBehaviour
 		// level.
 		Camera.main.transform.position = new Vector3(0,0, -10);//restart camera
 		//Destroy all objects in action holder;
-		GameObject[] deployment = GameObject.FindGameObjectsWithTag("ActionHolder");
-		if(deployment.Length > 0)
+		GameObject[] actionHolders = GameObject.FindGameObjectsWithTag("ActionHolder");
+		if(actionHolders.Length > 0)
 		{
-			foreach(GameObject gameObj in deployment)
+			foreach(GameObject gameObj in actionHolders)
 			{
 				Destroy(gameObj);
 			}

@@ -11,14 +11,14 @@ public class MianmenuMummaAnimation : MonoBehaviour {
 	private int mi_StartIndex;
 	private int mi_EndIndex;
 	private int mi_CurrentIndex = 0;
-	private int mi_temp;
+	private int mi_AnimationNo;
 
 	// Use this for initialization
 	void Start () {
 		
 		mf_LifeTime = 0;
 		DoDefaultAnimation();
-		mi_temp = 1;
+		mi_AnimationNo = 1;
 	}
 	
 	// Update is called once per frame
@@ -27,15 +27,15 @@ public class MianmenuMummaAnimation : MonoBehaviour {
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			// mi_temp runs 1..4 and goes back to 1 after 4.
-			mi_temp++;
+			// mi_AnimationNo runs 1..4 and goes back to 1 after 4.
+			mi_AnimationNo++;
 			
-			if(mi_temp == 5)
+			if(mi_AnimationNo == 5)
 			{
-				mi_temp = 1;	
+				mi_AnimationNo = 1;	
 			}
 			
-			switch(mi_temp)
+			switch(mi_AnimationNo)
 			{
 			case 1:
 				DoDefaultAnimation();	

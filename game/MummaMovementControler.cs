@@ -226,29 +226,29 @@ public class MummaMovementControler : MonoBehaviour {
 	
 	int GetTuochDirection(Vector3 touchpoint)
 	{
-		Vector2 temp=_tileManager.GetTileIndexOfPosition(this.transform.position);
+		Vector2 playerIndex=_tileManager.GetTileIndexOfPosition(this.transform.position);
 		
-		Vector2 temp2 =_tileManager.GetTileIndexOfPosition(Camera.main.ScreenToWorldPoint(touchpoint));
+		Vector2 touchIndex =_tileManager.GetTileIndexOfPosition(Camera.main.ScreenToWorldPoint(touchpoint));
 		
 		// A tile row one below the player (y one less) means down; tile indices must be compared
 		// as whole values.
-		if(temp.y==temp2.y+1&&temp.x==temp2.x)
+		if(playerIndex.y==touchIndex.y+1&&playerIndex.x==touchIndex.x)
 		{
 			return 3;
 		}
-		else if(temp.y==temp2.y-1&&temp.x==temp2.x)
+		else if(playerIndex.y==touchIndex.y-1&&playerIndex.x==touchIndex.x)
 		{
 			return 1;
 		}
-		else if(temp.x==temp2.x+1&&temp.y==temp2.y)
+		else if(playerIndex.x==touchIndex.x+1&&playerIndex.y==touchIndex.y)
 		{
 			return 4;
 		}
-		else if(temp.x==temp2.x-1&&temp.y==temp2.y)
+		else if(playerIndex.x==touchIndex.x-1&&playerIndex.y==touchIndex.y)
 		{
 			return 2;
 		}
-		else if(temp.x==temp2.x&&temp.y==temp2.y)
+		else if(playerIndex.x==touchIndex.x&&playerIndex.y==touchIndex.y)
 		{
 			return 0;
 		}
@@ -310,14 +310,14 @@ public class MummaMovementControler : MonoBehaviour {
 	{
 		Debug.Log("Checking Trophies");
 		
-		int[] tempArray=DataHandler.GetAllTrophiesStatous();
+		int[] trophiesStatus=DataHandler.GetAllTrophiesStatous();
 		
 		// Only the first 14 entries are checked; the first uncleared one opens the popup and input
 		// is locked.
 		for (int i = 0; i < 14; i++) 
 		{
-			Debug.Log(tempArray[i]);
-			if(tempArray[i]==0)
+			Debug.Log(trophiesStatus[i]);
+			if(trophiesStatus[i]==0)
 			{
 				Debug.Log("Trophie "+(i+1)+" is not Clear");
 				GenerateThophies (i+1);

@@ -8,9 +8,9 @@ public class ObstacleActionManager : MonoBehaviour {
 	
 	private GameObject mPlayerObject;
 	
-	public void SetPlayerObject (GameObject g1)
+	public void SetPlayerObject (GameObject mumma)
 	{
-		mPlayerObject=g1;
+		mPlayerObject=mumma;
 	}
 	
 	

@@ -168,33 +168,33 @@ public class ScoreObj : MonoBehaviour
 			moveTo.actionWith(gameObject,_EndPos,_duration);
 			
 			CAction   easedMoveTo;
-			CEaseNone easedMoveTo1;
+			CEaseNone linearMoveTo;
 			switch( _actionType )
 			{
 				case EaseActionType.EaseNormal: 
-					 easedMoveTo1 = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
-					 easedMoveTo1.actionWithAction( moveTo );
-					 easedMoveTo = easedMoveTo1;
+					 linearMoveTo = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
+					 linearMoveTo.actionWithAction( moveTo );
+					 easedMoveTo = linearMoveTo;
 					 break;
 				case EaseActionType.EaseCubic: 
-					CEaseCubic easedMoveTo2 = (CEaseCubic)mAnimObj.AddComponent(typeof(CEaseCubic));	
-					 easedMoveTo2.actionWithAction( moveTo, _easeType );
-					 easedMoveTo = easedMoveTo2;
+					CEaseCubic cubicMoveTo = (CEaseCubic)mAnimObj.AddComponent(typeof(CEaseCubic));	
+					 cubicMoveTo.actionWithAction( moveTo, _easeType );
+					 easedMoveTo = cubicMoveTo;
 					 break;
 				case EaseActionType.EaseExponential: 
-					CEaseExponential easedMoveTo3 = (CEaseExponential)mAnimObj.AddComponent(typeof(CEaseExponential));	
-					easedMoveTo3.actionWithAction( moveTo, _easeType );
-					easedMoveTo = easedMoveTo3;
+					CEaseExponential exponentialMoveTo = (CEaseExponential)mAnimObj.AddComponent(typeof(CEaseExponential));	
+					exponentialMoveTo.actionWithAction( moveTo, _easeType );
+					easedMoveTo = exponentialMoveTo;
 					 break;	 
 				case EaseActionType.EaseElastic: 
-					CEaseElastic easedMoveTo4 = (CEaseElastic)mAnimObj.AddComponent(typeof(CEaseElastic));	
-					 easedMoveTo4.actionWithAction( moveTo, _easeType );
-					 easedMoveTo = easedMoveTo4;
+					CEaseElastic elasticMoveTo = (CEaseElastic)mAnimObj.AddComponent(typeof(CEaseElastic));	
+					 elasticMoveTo.actionWithAction( moveTo, _easeType );
+					 easedMoveTo = elasticMoveTo;
 					 break;	 
 				default: 
-					 easedMoveTo1 = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
-					 easedMoveTo1.actionWithAction( moveTo );
-					 easedMoveTo = easedMoveTo1;
+					 linearMoveTo = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
+					 linearMoveTo.actionWithAction( moveTo );
+					 easedMoveTo = linearMoveTo;
 					 break;
 			}			
 			
@@ -202,33 +202,33 @@ public class ScoreObj : MonoBehaviour
 			scaleTo.actionWith(gameObject,new Vector2(_EndScale.x, _EndScale.y),_duration);
 			
 			CAction   easedScaleTo;
-			CEaseNone easedScaleTo1;
+			CEaseNone linearScaleTo;
 			switch( _actionType )
 			{
 				case EaseActionType.EaseNormal: 
-					 easedScaleTo1 = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
-					 easedScaleTo1.actionWithAction( scaleTo );
-					 easedScaleTo = easedScaleTo1;
+					 linearScaleTo = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
+					 linearScaleTo.actionWithAction( scaleTo );
+					 easedScaleTo = linearScaleTo;
 					 break;
 				case EaseActionType.EaseCubic: 
-					CEaseCubic easedScaleTo2 = (CEaseCubic)mAnimObj.AddComponent(typeof(CEaseCubic));	
-					 easedScaleTo2.actionWithAction( scaleTo, _easeType );
-					 easedScaleTo = easedScaleTo2;
+					CEaseCubic cubicScaleTo = (CEaseCubic)mAnimObj.AddComponent(typeof(CEaseCubic));	
+					 cubicScaleTo.actionWithAction( scaleTo, _easeType );
+					 easedScaleTo = cubicScaleTo;
 					 break;
 				case EaseActionType.EaseExponential: 
-					CEaseExponential easedScaleTo3 = (CEaseExponential)mAnimObj.AddComponent(typeof(CEaseExponential));	
-					easedScaleTo3.actionWithAction( scaleTo, _easeType );
-					easedScaleTo = easedScaleTo3;
+					CEaseExponential exponentialScaleTo = (CEaseExponential)mAnimObj.AddComponent(typeof(CEaseExponential));	
+					exponentialScaleTo.actionWithAction( scaleTo, _easeType );
+					easedScaleTo = exponentialScaleTo;
 					 break;	 
 				case EaseActionType.EaseElastic: 
-					CEaseElastic easedScaleTo4 = (CEaseElastic)mAnimObj.AddComponent(typeof(CEaseElastic));	
-					 easedScaleTo4.actionWithAction( scaleTo, _easeType );
-					 easedScaleTo = easedScaleTo4;
+					CEaseElastic elasticScaleTo = (CEaseElastic)mAnimObj.AddComponent(typeof(CEaseElastic));	
+					 elasticScaleTo.actionWithAction( scaleTo, _easeType );
+					 easedScaleTo = elasticScaleTo;
 					 break;	 
 				default: 
-					 easedScaleTo1 = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
-					 easedScaleTo1.actionWithAction( scaleTo );
-					 easedScaleTo = easedScaleTo1;
+					 linearScaleTo = (CEaseNone)mAnimObj.AddComponent(typeof(CEaseNone));	
+					 linearScaleTo.actionWithAction( scaleTo );
+					 easedScaleTo = linearScaleTo;
 					 break;
 			}	
 				

@@ -33,13 +33,13 @@ public class StageSelectionBG : GUIItemsManager
             {
                 DataHandler.SetStageNo( GameObject.Find( "StageSelection(Clone)" ).GetComponent< StageGUIItemManager >().GetPageNo() + 1 );
                 // Stage numbers are clamped to 1 to 4 before being compared with the unlock level.
-                int _val = Mathf.Clamp( DataHandler.GetStageNo(), 1, 4 );
+                int _stageNo = Mathf.Clamp( DataHandler.GetStageNo(), 1, 4 );
                 // Found by its clone name, so the stage picker instance must exist under exactly
                 // that name.
-                int _maxVal = GameObject.Find("StageSelection(Clone)").GetComponent<StageGUIItemManager>()._iMaxCleareStage;
+                int _maxStageNo = GameObject.Find("StageSelection(Clone)").GetComponent<StageGUIItemManager>()._iMaxCleareStage;
                 
                 // A locked stage ignores Play, with no feedback.
-                if ( _maxVal >= _val )
+                if ( _maxStageNo >= _stageNo )
                 {
                     subScreen.closeScreenManager();
                     _screenManager.LoadScreen ( "LevelSelectionPage" );

@@ -24,7 +24,7 @@ public class TextureAnimation : AnimationInMono
 
     int count;
 
-    private int tempcount;
+    private int passCount;
 
 
 
@@ -82,11 +82,11 @@ public class TextureAnimation : AnimationInMono
                 else //if reached to end call for stop
 
                 {
-                    tempcount++;
+                    passCount++;
 
                     // repeteLoop is the total number of passes. Values of 1 or less stop after the
                     // first pass.
-                    if ( count > tempcount )
+                    if ( count > passCount )
                     {
                         index = 0;
                         _lifeTime = 0.0f;
@@ -154,7 +154,7 @@ public class TextureAnimation : AnimationInMono
         
         _changetime = 0.2f; //reset back timer values
         count = 0;
-        tempcount = 0;
+        passCount = 0;
 
         index = 0; //reset incices
         

@@ -33,7 +33,7 @@ public class playerAnimation : AnimationInMono
     public Texture[] _dieAnimationNinjaCat;
     public Texture[] _dieAnimationRoboCat;
     
-    private GameObject temp;
+    private GameObject m_actionHolderObject;
 
 	public GameObject _actionHolder;
 	
@@ -199,10 +199,10 @@ public class playerAnimation : AnimationInMono
 	/// </summary>
 	public void CatMoveAnimation()
     {
-        if (temp == null)
+        if (m_actionHolderObject == null)
         {
-            temp = Instantiate(_actionHolder) as GameObject;
-            m_animator = temp.GetComponent<TextureAnimation>();
+            m_actionHolderObject = Instantiate(_actionHolder) as GameObject;
+            m_animator = m_actionHolderObject.GetComponent<TextureAnimation>();
         }
         // A move requested during another animation is dropped, not queued.
         if (m_isAnyAnimation) return;
@@ -237,10 +237,10 @@ public class playerAnimation : AnimationInMono
 	public void CatThinkAnimation()
     {
 
-        if (temp == null)
+        if (m_actionHolderObject == null)
         {
-            temp = Instantiate(_actionHolder) as GameObject;
-            m_animator = temp.GetComponent<TextureAnimation>();
+            m_actionHolderObject = Instantiate(_actionHolder) as GameObject;
+            m_animator = m_actionHolderObject.GetComponent<TextureAnimation>();
         }
         if (m_isAnyAnimation) return;
 
@@ -281,10 +281,10 @@ public class playerAnimation : AnimationInMono
         {
             m_animator.FinishAnimation();
         }
-        if (temp == null)
+        if (m_actionHolderObject == null)
         {
-            temp = Instantiate(_actionHolder) as GameObject;
-            m_animator = temp.GetComponent<TextureAnimation>();
+            m_actionHolderObject = Instantiate(_actionHolder) as GameObject;
+            m_animator = m_actionHolderObject.GetComponent<TextureAnimation>();
         }
         // Fails with an exception when no object of that name exists, since Find returns null
         // there.
@@ -325,8 +325,8 @@ public class playerAnimation : AnimationInMono
 	public override void FinishAnimationCallback ()
 	{
         m_isAnyAnimation = false;
-        Destroy(temp);
-        temp = null;
+        Destroy(m_actionHolderObject);
+        m_actionHolderObject = null;
 		
 	}
 
