@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10-17 (play), the level files, the action classes and the play rules.</summary>
+/// <summary>Play, the level files, the action classes and the play rules.</summary>
 public class PlayTests : GameTest
 {
 	static T Live<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
@@ -30,7 +30,7 @@ public class PlayTests : GameTest
 		for (int page = 0; page < 2 && Image("Close") != null; page++) Click("Close");
 	}
 
-	// ---------------------------------------------------------------- jobs
+	// ---------------------------------------------------------------- play
 
 	[Fact]
 	public void StartingALevelShowsHudMusicHelpPopupWideGroundAndBonus()
@@ -357,7 +357,7 @@ public class PlayTests : GameTest
 		Assert.Equal("0 2", Cat());
 	}
 
-	// ---------------------------------------------------------------- level files (issue 6)
+	// ---------------------------------------------------------------- level files
 
 	[Fact]
 	public void EveryLevelLoadsACatAndTheCakesOfItsFile()
@@ -375,7 +375,7 @@ public class PlayTests : GameTest
 		}
 	}
 
-	// ---------------------------------------------------------------- action classes (issue 5)
+	// ---------------------------------------------------------------- action classes
 
 	[Fact]
 	public void ASequenceRunsItsActionsInTurnAndASpawnEndsWithItsLongest()
